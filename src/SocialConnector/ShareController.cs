@@ -1,0 +1,12 @@
+using UnityEngine;
+
+
+namespace SocialConnector
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class ShareController : MonoBehaviour
+    {
+    }
+}
