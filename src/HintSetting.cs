@@ -313,6 +313,6 @@ public class HintSetting : MonoBehaviour {
         });
 
         // The overseas table is published only after it has been fully built.
-        hintSetting_overseas = hintSetting_overseas_lw;
+        hintSetting_Overseas = hintSetting_overseas_lw;
     }
 }
