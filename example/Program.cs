@@ -64,7 +64,8 @@ public static class Program
             {
                 GameObject item = Host.Find("Item_" + i);
                 if (item == null) return "-";
-                return item.GetComponent<Image>().sprite.name + (Host.Find("ItemSelect_" + i) != null ? "*" : "");
+                Sprite sprite = item.GetComponent<Image>().sprite;
+                return (sprite == null ? "?" : sprite.name) + (Host.Find("ItemSelect_" + i) != null ? "*" : "");
             }));
             Console.WriteLine("  bag " + bag);
         }

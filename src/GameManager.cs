@@ -230,6 +230,7 @@ public class GameManager : LayoutController
       GameObject detailObj = Instantiate(Resources.Load("Prefabs/Room" + UserData.nowRoomNumber + "/Detail_" + _detailName)) as GameObject;
 
       detailObj.transform.SetParent(detail2.transform, false);
+      UserData.isDetail2 = true;
 
       BlackOutController.FromBlack();
     });
@@ -378,12 +379,16 @@ public class GameManager : LayoutController
   }
 
   /// <summary>
-  /// Puts the item into the first empty slot; if all six are full, nothing is stored, although
-  /// popItemNumber is still updated.
+  /// Puts the item into the first empty slot; if all six are full, nothing is stored and the
+  /// bag-full popup opens, although popItemNumber is still updated.
   /// </summary>
   public void GetItem(int _itemNumber, bool _showPopup = true)
   {
     popItemNumber = _itemNumber;
+    if (UserData.GetFlag("ItemMax"))
+    {
+      IsItemMax();
+    }
 
     for (int i = 1; i <= maxItemCount; i++)
     {

@@ -72,6 +72,8 @@ public class TapTextSetting : MonoBehaviour
         { "UseItemGlassBefore",             new TapTextSettingBase{ roomNumber = 7, text = "鹿は泣いている", iconImage = string.Empty, se = string.Empty, continuation = false } },
         { "UseItemRibbonBefore",            new TapTextSettingBase{ roomNumber = 7, text = "しっかり咥えているので取れない", iconImage = string.Empty, se = string.Empty, continuation = false } },
         { "GetItemPencil",                  new TapTextSettingBase{ roomNumber = 7, text = "エンピツを手に入れた", iconImage = string.Empty, se = "item_get", continuation = false } },
+        { "GetItemPencilAfter",             new TapTextSettingBase{ roomNumber = 7, text = "もう何もない", iconImage = string.Empty, se = string.Empty, continuation = false } },
+        { "GetItemBlowpipe",                new TapTextSettingBase{ roomNumber = 0, text = "吹き矢ができた", iconImage = string.Empty, se = "item_get", continuation = false } },
         { "GetItemWater",                   new TapTextSettingBase{ roomNumber = 7, text = "ワイングラスに涙を注いだ", iconImage = string.Empty, se = "item_get", continuation = false } },
         { "GetItemLoupe",                   new TapTextSettingBase{ roomNumber = 7, text = "虫眼鏡を手に入れた", iconImage = string.Empty, se = "item_get", continuation = false } },
 
@@ -147,6 +149,8 @@ public class TapTextSetting : MonoBehaviour
         { "UseItemGlassBefore",             new TapTextSettingBase{ roomNumber = 7, text = "鹿哭了", iconImage = string.Empty, se = string.Empty, continuation = false } },
         { "UseItemRibbonBefore",            new TapTextSettingBase{ roomNumber = 7, text = "紧紧地咬住拿不下来", iconImage = string.Empty, se = string.Empty, continuation = false } },
         { "GetItemPencil",                  new TapTextSettingBase{ roomNumber = 7, text = "得到了铅笔", iconImage = string.Empty, se = "item_get", continuation = false } },
+        { "GetItemPencilAfter",             new TapTextSettingBase{ roomNumber = 7, text = "已经什么都没有了", iconImage = string.Empty, se = string.Empty, continuation = false } },
+        { "GetItemBlowpipe",                new TapTextSettingBase{ roomNumber = 0, text = "做成了吹箭", iconImage = string.Empty, se = "item_get", continuation = false } },
         { "GetItemWater",                   new TapTextSettingBase{ roomNumber = 7, text = "将眼泪盛入玻璃酒杯", iconImage = string.Empty, se = "item_get", continuation = false } },
         { "GetItemLoupe",                   new TapTextSettingBase{ roomNumber = 7, text = "得到了放大镜", iconImage = string.Empty, se = "item_get", continuation = false } },
 
