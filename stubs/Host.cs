@@ -60,13 +60,12 @@ namespace Stubs
         }
 
         /// <summary>
-        /// Ends every object, coroutine and record and reads the settings anew; the given assemblies'
-        /// static fields start over, as at a new start of the player.
+        /// Ends every object, coroutine and record, keeping the settings; the given assemblies'
+        /// static fields start over and the save is read anew, as at a new start of the player.
         /// </summary>
         public static void Reset(params Assembly[] reload)
         {
             Engine.Reset();
-            ReadSettings();
             PlayerPrefs.Reload();
             AudioListener.volume = 1;
             Logs.Clear();

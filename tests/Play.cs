@@ -14,9 +14,16 @@ public abstract class Play : System.IDisposable
     protected Play()
     {
         Host.Output = TextWriter.Null;
-        Host.Reset(typeof(GameManager).Assembly);
         Host.PrefsPath = Path.Combine(Path.GetTempPath(), "escape-tests", System.Guid.NewGuid() + ".txt");
         Host.Language = SystemLanguage.Japanese;
+        Host.Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Restart();
+    }
+
+    /// <summary>A new start of the player on the same save.</summary>
+    protected static void Restart()
+    {
+        Host.Reset(typeof(GameManager).Assembly);
     }
 
     public void Dispose()
