@@ -37,8 +37,8 @@ public static class Program
                     Host.Wait(float.Parse(argument, CultureInfo.InvariantCulture));
                     break;
                 case "pause":
+                    // A paused player runs no frames until it is resumed.
                     Host.Pause(true);
-                    Host.Frame();
                     break;
                 case "resume":
                     Host.Pause(false);
