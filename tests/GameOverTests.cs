@@ -18,12 +18,7 @@ public class GameOverTests : Play
     /// <summary>Continues a stage-2 save from the title and goes right to room 6.</summary>
     static void ToRoom6()
     {
-        UserData.SetGetNoReviewPopup(true);
-        UserData.SetFlag("GameStart", true);
-        UserData.SetFlag("TutorialFinish", true);
-        UserData.SetInt("nowStageNumber", 2);
-        Boot();
-        Tap("ButtonContinue");
+        Continue(2);
         Tap("RightButton");
         Assert.True(Shown("Room6(Clone)"));
     }

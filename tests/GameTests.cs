@@ -8,17 +8,6 @@ public class GameTests : Play
 {
     static GameManager Game { get { return GameObject.Find("GameManager").GetComponent<GameManager>(); } }
 
-    /// <summary>Boots, then opens the game scene at the given stage, the tutorial finished.</summary>
-    static void StartGame(int stage = 1)
-    {
-        UserData.SetFlag("TutorialFinish", true);
-        UserData.SetInt("nowStageNumber", stage);
-        Boot();
-        Host.LoadScene("GameScene");
-        Host.Wait(0.5f);
-        NoErrors();
-    }
-
     static void Room(int number)
     {
         Assert.Equal(number, UserData.nowRoomNumber);
@@ -49,7 +38,7 @@ public class GameTests : Play
     [InlineData(2, 5)]
     public void StartRoomFollowsTheStage(int stage, int room)
     {
-        StartGame(stage);
+        Continue(stage);
         Room(room);
     }
 
@@ -62,7 +51,7 @@ public class GameTests : Play
     [InlineData(6, "RightButton", 7)]
     public void ArrowsWalkEachStageAround(int from, string arrow, int to)
     {
-        StartGame(from < 5 ? 1 : 2);
+        Continue(from < 5 ? 1 : 2);
         Game.ChangeRoom(from);
         Host.Wait(0.6f);
         Assert.True(Shown("LeftButton") && Shown("RightButton"));
@@ -74,7 +63,7 @@ public class GameTests : Play
     [Fact]
     public void DownFromRoomFiveGoesToRoomTwo()
     {
-        StartGame(2);
+        Continue(2);
         Game.OnClickDownButton();
         Host.Wait(0.6f);
         Room(2);
@@ -87,7 +76,7 @@ public class GameTests : Play
     [InlineData("blackout")]
     public void NoMoveWhileBlocked(string by)
     {
-        StartGame();
+        Continue(1);
         if (by == "lock") Tap("RightButton", 0.3f);
         if (by == "popup") Game.OpenPopupTutorial();
         if (by == "animation") Game.isAnimation = true;
@@ -101,7 +90,7 @@ public class GameTests : Play
     [Fact]
     public void CloseUpOpensClosesAndRebuildsTheRoom()
     {
-        StartGame();
+        Continue(1);
         Tap("Desk");
         Assert.True(UserData.isDetail);
         Assert.True(Shown("DownButton"));
@@ -122,7 +111,7 @@ public class GameTests : Play
     [Fact]
     public void StackedCloseUpClosesBackToTheFirst()
     {
-        StartGame();
+        Continue(1);
         Tap("Desk");
         Game.ShowDetailPop("Lamp");
         Host.Wait(0.6f);
@@ -137,7 +126,7 @@ public class GameTests : Play
     [Fact]
     public void ItemIsTakenShownSelectedOpenedAndUsed()
     {
-        StartGame();
+        Continue(1);
         Tap("Desk");
         Tap("Book");
         Assert.Equal("ItemName: 本", Text("ItemName"));
@@ -163,7 +152,7 @@ public class GameTests : Play
     [Fact]
     public void ItemGoesToTheFirstFreeSlotAndAFullBagOpensItsPopup()
     {
-        StartGame();
+        Continue(1);
         for (int item = 1; item <= 6; item++) Game.GetItem(item, false);
         Game.LostItem(2);
         Game.GetItem(7, false);
@@ -185,7 +174,7 @@ public class GameTests : Play
     [Fact]
     public void TapTextShowsWithItsSoundAndClosesOnATap()
     {
-        StartGame();
+        Continue(1);
         Tap("Cat");
         Assert.Equal("NText: 逃げてやるにゃ～!!", Text("NText"));
         Tap("TextArea");

@@ -10,11 +10,7 @@ public class HintTests : Play
     /// <summary>Continues a saved stage-1 game and walks right to room 3.</summary>
     static void EnterRoom3()
     {
-        UserData.SetFlag("GameStart", true);
-        UserData.SetFlag("TutorialFinish", true);
-        UserData.SetInt("PlayCount", 1);
-        Boot();
-        Tap("ButtonContinue");
+        Continue(1);
         Tap("RightButton", 1);
         Tap("RightButton", 1);
         Assert.True(Shown("Room3(Clone)"));
@@ -76,11 +72,7 @@ public class HintTests : Play
     [Fact]
     public void PagesHoldSevenTitlesWithNextAndPreviousOnlyWhereThereIsSuchAPage()
     {
-        UserData.SetFlag("GameStart", true);
-        UserData.SetFlag("TutorialFinish", true);
-        UserData.SetInt("PlayCount", 1);
-        Boot();
-        Tap("ButtonContinue");
+        Continue(1);
         Tap("HintButton");
         Assert.Equal(7, Titles().Length);
         Assert.Equal("Title1: 本棚の扉の開け方", Titles()[0]);

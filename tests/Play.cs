@@ -38,6 +38,17 @@ public abstract class Play : System.IDisposable
         Host.Wait(1.5f);
     }
 
+    /// <summary>Continues a saved game of that stage from the title, the tutorial finished.</summary>
+    protected static void Continue(int stage)
+    {
+        UserData.SetGetNoReviewPopup(true);
+        UserData.SetFlag("GameStart", true);
+        UserData.SetFlag("TutorialFinish", true);
+        UserData.SetInt("nowStageNumber", stage);
+        Boot();
+        Tap("ButtonContinue", 0.9f);
+    }
+
     /// <summary>Taps and lets the tap play out; fails on a missing object or an exception.</summary>
     protected static void Tap(string path, float settle = 0.6f)
     {

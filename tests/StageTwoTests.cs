@@ -8,17 +8,6 @@ using Xunit;
 /// </summary>
 public class StageTwoTests : Play
 {
-    /// <summary>Continues a saved stage 2 game from the title: room 5.</summary>
-    static void ContinueStageTwo()
-    {
-        UserData.SetInt("nowStageNumber", 2);
-        UserData.SetFlag("GameStart", true);
-        UserData.SetFlag("TutorialFinish", true);
-        UserData.SetInt("PlayCount", 1);
-        Boot();
-        Tap("ButtonContinue");
-    }
-
     /// <summary>Taps each name in turn; "Name*3" taps it three times.</summary>
     static void Taps(string names, float settle = 0.6f)
     {
@@ -37,7 +26,7 @@ public class StageTwoTests : Play
     [Fact]
     public void StageTwoWalksFromRoomFiveToTheEscape()
     {
-        ContinueStageTwo();
+        Continue(2);
         Assert.True(Shown("Room5(Clone)"));
 
         // Room 5: sword, wall code 342, controller; the mouse leaves and the small door shows.
@@ -96,7 +85,7 @@ public class StageTwoTests : Play
     [InlineData("LeftButton", "DoorQuest1", "Door", "DetailDoorQuest_number_", 0, "3958")]
     public void NumberPuzzlesCycleSaveResetAndClear(string room, string open, string quest, string sprite, int min, string code)
     {
-        ContinueStageTwo();
+        Continue(2);
         if (room != null) Taps(room);
         Taps(open);
         int[] panels = Enumerable.Range(1, code.Length).ToArray();

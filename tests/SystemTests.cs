@@ -11,16 +11,6 @@ public class SystemTests : Play
     int taps;
 
     /// <summary>Continues a save of the given stage from the title; the room's taps are then open.</summary>
-    static void ContinueStage(int stage)
-    {
-        UserData.SetGetNoReviewPopup(true);
-        UserData.SetFlag("GameStart", true);
-        UserData.SetFlag("TutorialFinish", true);
-        UserData.SetInt("nowStageNumber", stage);
-        Boot();
-        Tap("ButtonContinue", 0.9f);
-    }
-
     static void Frames(int count)
     {
         for (int i = 0; i < count; i++) Host.Frame();
@@ -36,7 +26,7 @@ public class SystemTests : Play
     [Fact]
     public void AdsSetUpAtBootBannerInGameRemovedAtClear()
     {
-        ContinueStage(1);
+        Continue(1);
         Assert.Equal(new[]
         {
             "registerInline YOUR_IMOBILE_INLINE_SPOT_ID", "start YOUR_IMOBILE_INLINE_SPOT_ID",
@@ -53,7 +43,7 @@ public class SystemTests : Play
     [Fact]
     public void ResumesCountTwetterSkipsOneInterstitialAtThreshold()
     {
-        ContinueStage(1);
+        Continue(1);
         IMobileSdkAdsUnityPlugin.Calls.Clear();
         UserData.SetFlag("Twetter", true);
         PauseAndResume();
@@ -121,7 +111,7 @@ public class SystemTests : Play
     [Fact]
     public void ProgressKeptAcrossRunsAndContinuedFromTitle()
     {
-        ContinueStage(2);
+        Continue(2);
         Tap("Poster1");
         Tap("ButtonClose");
         Tap("RightButton");
@@ -146,7 +136,7 @@ public class SystemTests : Play
     public void TextsFollowTheSystemLanguage(SystemLanguage language, string catText)
     {
         Host.Language = language;
-        ContinueStage(1);
+        Continue(1);
         Tap("Cat");
         Assert.Equal("NText: " + catText, Text("NText"));
     }
