@@ -10,7 +10,7 @@ public class SystemTests : Play
     const string FullScreen = "YOUR_IMOBILE_FULLSCREEN_SPOT_ID";
     int taps;
 
-    /// <summary>Continues a save of the given stage from the title; the room's taps are then open.</summary>
+    /// <summary>Runs that many frames.</summary>
     static void Frames(int count)
     {
         for (int i = 0; i < count; i++) Host.Frame();
