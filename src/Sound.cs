@@ -127,7 +127,8 @@ public class Sound : MonoBehaviour
         Voice[characterName] = go.AddComponent<SoundPlayer>();
         Voice[characterName].Play(Resources.Load("Sounds/Voise/" + fileName) as AudioClip, volume, false);
 
-        // AutoDestroy sets this back to false once a non-looping clip ends.
+        // AutoDestroy sets this back to false once a non-looping clip ends, StopVoice and
+        // StopAllVoice when it is cut off.
         isLipAnimation = true;
     }
 
@@ -140,6 +141,7 @@ public class Sound : MonoBehaviour
         // A zero fade time stops the voice immediately.
         if (Voice[characterName] != null) Voice[characterName].FadeOut(0f);
         Voice.Remove(characterName);
+        isLipAnimation = false;
     }
 
 
@@ -154,6 +156,7 @@ public class Sound : MonoBehaviour
             voice.Value.FadeOut(0f);
         }
         Voice = new Dictionary<string, SoundPlayer>();
+        isLipAnimation = false;
     }
 
     public static void StopAllSound()

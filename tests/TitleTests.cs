@@ -128,4 +128,18 @@ public class SoundTests : Play
         Assert.Equal(1f, AudioListener.volume);
         Assert.Equal(1, PlayerPrefs.GetInt("Sound_enable"));
     }
+
+    [Fact]
+    public void VoiceStoppedEarlyEndsTheLipAnimation()
+    {
+        Boot();
+        Sound.PlayVoice("Cat", "nya");
+        Assert.True(Sound.isLipAnimation);
+        Sound.PlaySE("pyoko");
+        Assert.False(Sound.isLipAnimation);
+
+        Sound.PlayVoice("Cat", "nya");
+        Sound.StopVoice("Cat");
+        Assert.False(Sound.isLipAnimation);
+    }
 }
