@@ -208,9 +208,8 @@ public class SoundPlayer : MonoBehaviour
 
     public void FadeOut(float fadeTime)
     {
-        audioSource.DOFade(audioSource.volume, fadeTime).SetEase(Ease.InCubic);
-        // Stop destroys this object at once, so sound ends right away whatever fadeTime is.
-        Stop();
+        // Stop destroys this object once the volume has faded to 0.
+        audioSource.DOFade(0f, fadeTime).SetEase(Ease.InCubic).OnComplete(Stop);
     }
 
 

@@ -1,5 +1,5 @@
 // Stand-in of DOTween (not the package): a tween moves its value to the end value over the frames
-// of its duration, and stops when its target is destroyed.
+// of its duration, then calls its OnComplete, and stops when its target is destroyed.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -18,6 +18,8 @@ namespace DG.Tweening
         FastBeyond360
     }
 
+    public delegate void TweenCallback();
+
     public class Tween
     {
         static readonly List<Tween> running = new List<Tween>();
@@ -25,6 +27,7 @@ namespace DG.Tweening
         internal float duration;
         internal float elapsed;
         internal Action<float> apply;
+        internal TweenCallback onComplete;
 
         internal static void StepAll(float deltaTime)
         {
@@ -33,7 +36,9 @@ namespace DG.Tweening
                 tween.elapsed += deltaTime;
                 bool finished = tween.target == null || tween.elapsed >= tween.duration;
                 if (tween.target != null) tween.apply(finished ? 1 : tween.elapsed / tween.duration);
-                if (finished) running.Remove(tween);
+                if (!finished) continue;
+                running.Remove(tween);
+                if (tween.target != null && tween.onComplete != null) tween.onComplete();
             }
         }
 
@@ -50,6 +55,8 @@ namespace DG.Tweening
     public class Tweener : Tween
     {
         public Tweener SetEase(Ease ease) { return this; }
+
+        public Tweener OnComplete(TweenCallback action) { onComplete = action; return this; }
     }
 
     public static class ShortcutExtensions
