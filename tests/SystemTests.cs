@@ -130,15 +130,18 @@ public class SystemTests : Play
     }
 
     [Theory]
-    [InlineData(SystemLanguage.Japanese, "逃げてやるにゃ～!!")]
-    [InlineData(SystemLanguage.Chinese, "要逃出去喵～!!")]
-    [InlineData(SystemLanguage.English, "要逃出去喵～!!")]
-    public void TextsFollowTheSystemLanguage(SystemLanguage language, string catText)
+    [InlineData(SystemLanguage.Japanese, "逃げてやるにゃ～!!", "本棚の扉の開け方")]
+    [InlineData(SystemLanguage.Chinese, "要逃出去喵～!!", "书架上的门的打开方式")]
+    [InlineData(SystemLanguage.English, "要逃出去喵～!!", "书架上的门的打开方式")]
+    public void TextsFollowTheSystemLanguage(SystemLanguage language, string catText, string hintTitle)
     {
         Host.Language = language;
         Continue(1);
         Tap("Cat");
         Assert.Equal("NText: " + catText, Text("NText"));
+        Tap("TextArea");
+        Tap("HintButton");
+        Assert.Equal("Title1: " + hintTitle, Text("Title1"));
     }
 
     [Theory]
