@@ -138,7 +138,7 @@ public class Sound : MonoBehaviour
         {
             return;
         }
-        // A zero fade time stops the voice immediately.
+        // A zero fade time stops the voice at the next tween update.
         if (Voice[characterName] != null) Voice[characterName].FadeOut(0f);
         Voice.Remove(characterName);
         isLipAnimation = false;
