@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 18: the game-over scenes. Nothing in the rooms calls SetGameOver or holds the game-over
+/// The game-over scenes. Nothing in the rooms calls SetGameOver or holds the game-over
 /// animation, so the tests make those calls themselves.
 /// </summary>
 public class GameOverTests : Play

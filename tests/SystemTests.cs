@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 16 and 19-21: ads and pause counting, the tap guard, save and language, connectivity.
+/// Ads and pause counting, the tap guard, save and language, connectivity.
 /// </summary>
 public class SystemTests : Play
 {
