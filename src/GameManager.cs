@@ -55,7 +55,6 @@ public class GameManager : LayoutController
 
   string baseId;
   int tapTextCount;
-  static Dictionary<string, int> kc;
   public static bool isPushReload = false;
 
   public override IEnumerator OnActiveLayout()
@@ -82,7 +81,7 @@ public class GameManager : LayoutController
     iconTapTM = GO["IText"].GetComponent<TextMeshProUGUI>();
 
     // Starts at 1, so itemButton must hold at least 7 entries and element 0 is never bound.
-    for (int i = 1; i <= 6; i++)
+    for (int i = 1; i <= maxItemCount; i++)
     {
       AddButtonEvent(itemButton[i], i);
     }
@@ -412,7 +411,7 @@ public class GameManager : LayoutController
     notShowPopup = false;
 
     // ItemMax is set when the count reaches exactly 6.
-    if (UserData.GetInt("ItemCount") == 6)
+    if (UserData.GetInt("ItemCount") == maxItemCount)
     {
       UserData.SetFlag("ItemMax", true);
     }
