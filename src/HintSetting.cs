@@ -212,100 +212,100 @@ public class HintSetting : MonoBehaviour {
 
 
         // 海外版
-        Dictionary<int, HintSettingBase> hintSetting_overseas_lw = new Dictionary<int, HintSettingBase>();
+        Dictionary<int, HintSettingBase> hintSetting_china = new Dictionary<int, HintSettingBase>();
         // Each entry here must match the Japanese entry with the same ID, since both tables are
         // paged by the same IDs.
-        hintSetting_overseas_lw.Add(1, new HintSettingBase()
+        hintSetting_china.Add(1, new HintSettingBase()
         {
             hintTitle = "书架上的门的打开方式",
             hintDetail = "看书架会发现少了一本书。",
             hintMoreDetail = "在桌子上拿到书，然后整理一下吧。"
         });
-        hintSetting_overseas_lw.Add(2, new HintSettingBase()
+        hintSetting_china.Add(2, new HintSettingBase()
         {
             hintTitle = "有宝箱的抽屉柜的打开方式",
             hintDetail = "缺少把手，试着寻找一下。",
             hintMoreDetail = "最下面的抽屉缺少把手，寻找一下吧。"
         });
-        hintSetting_overseas_lw.Add(3, new HintSettingBase()
+        hintSetting_china.Add(3, new HintSettingBase()
         {
             hintTitle = "小丑箱子的打开方式",
             hintDetail = "仔细观察一下小丑的放大画面。有看漏的东西吗？",
             hintMoreDetail = "小丑底座的左边有一个发条。发条锈住了，试着使用一下油壶吧。"
         });
-        hintSetting_overseas_lw.Add(4, new HintSettingBase()
+        hintSetting_china.Add(4, new HintSettingBase()
         {
             hintTitle = "点燃烛台的方法",
             hintDetail = "从小丑箱子里长出的植物口中拿到「小钥匙」，对着书桌旁边的门使用。有了板凳就可以拿到高处的东西了。",
             hintMoreDetail = "在书架的前面使用板凳，可以得到书架上的火柴。"
         });
-        hintSetting_overseas_lw.Add(5, new HintSettingBase()
+        hintSetting_china.Add(5, new HintSettingBase()
         {
             hintTitle = "短剑的谜题",
             hintDetail = "看一下墙壁上画着的箭头的颜色。",
             hintMoreDetail = "答案是剑尖的方向：红色的剑向上，蓝色的剑向左，黄色的剑向右，绿色的剑向下。"
         });
-        hintSetting_overseas_lw.Add(6, new HintSettingBase()
+        hintSetting_china.Add(6, new HintSettingBase()
         {
             hintTitle = "苹果的使用方法",
             hintDetail = "是不是有一个可以吃东西的生物？",
             hintMoreDetail = "对着小丑箱子里长出的植物的嘴使用吧。"
         });
-        hintSetting_overseas_lw.Add(7, new HintSettingBase()
+        hintSetting_china.Add(7, new HintSettingBase()
         {
             hintTitle = "戒指的谜题",
             hintDetail = "对着植物使用苹果以后植物口中会出现一个戒指。对着柜子里的戒指盒使用吧。谜题的提示是戒指的形状和颜色。",
             hintMoreDetail = "柜子里的书上的箭头是点击顺序。书桌上的灯里画着的暗号是点击次数。答案是按照\n「方块两次」→\n「梅花一次」→\n「黑桃一次」→\n「红心两次」的顺序点击戒指。"
         });
-        hintSetting_overseas_lw.Add(8, new HintSettingBase()
+        hintSetting_china.Add(8, new HintSettingBase()
         {
             hintTitle = "被铁板固定的门的打开方法",
             hintDetail = "戒指的谜题解开后，会从打开的宝箱里得到螺丝刀。取下门上的铁板吧。放着水果的柜子里有香蕉，从香蕉里可以得到遥控器。试试对着什么使用吧。",
             hintMoreDetail = "沙发的下面有遥控玩具。遥控玩具移动后，可以从爆破的轮胎里得到钥匙。"
         });
-        hintSetting_overseas_lw.Add(9, new HintSettingBase()
+        hintSetting_china.Add(9, new HintSettingBase()
         {
             hintTitle = "时钟的谜题",
             hintDetail = "提示是蔬菜。",
             hintMoreDetail = "南瓜就是答案。答案是「0925」或者「2125」，试着在哪里输入吧。"
         });
-        hintSetting_overseas_lw.Add(10, new HintSettingBase()
+        hintSetting_china.Add(10, new HintSettingBase()
         {
             hintTitle = "让鹿哭泣的方法",
             hintDetail = "对着鹿使用洋葱。再加功一下吧。",
             hintMoreDetail = "从墙壁上的装饰里拿到剑，对着洋葱使用吧。"
         });
-        hintSetting_overseas_lw.Add(11, new HintSettingBase()
+        hintSetting_china.Add(11, new HintSettingBase()
         {
             hintTitle = "挂锁的谜题",
             hintDetail = "让鹿哭泣后可以得到「放大镜」，试试放大什么看一下吧。",
             hintMoreDetail = "时钟下方的柜子里有邀请书，对着「书」使用放大镜就能得到答案了。答案是「WIN」"
         });
-        hintSetting_overseas_lw.Add(12, new HintSettingBase()
+        hintSetting_china.Add(12, new HintSettingBase()
         {
             hintTitle = "玻璃酒杯的使用方法",
             hintDetail = "因为是玻璃杯所以可以盛水。哪里有液体的东西呢？",
             hintMoreDetail = "试试对着鹿的眼泪使用吧。"
         });
-        hintSetting_overseas_lw.Add(13, new HintSettingBase()
+        hintSetting_china.Add(13, new HintSettingBase()
         {
             hintTitle = "玫瑰旁边的嵌板的谜题",
             hintDetail = "提示是请注意玫瑰花瓶上的图案。",
             hintMoreDetail = "使用已经盛着鹿的眼泪的玻璃酒杯，玫瑰的颜色会发生改变。答案是「342」"
         });
-        hintSetting_overseas_lw.Add(14, new HintSettingBase()
+        hintSetting_china.Add(14, new HintSettingBase()
         {
             hintTitle = "安慰生气的黑猫的方法",
             hintDetail = "好像很在意附近的老鼠。",
             hintMoreDetail = "玫瑰旁边有一只老鼠，试试对着老鼠使用得到的「遥控器」吧。"
         });
-        hintSetting_overseas_lw.Add(15, new HintSettingBase()
+        hintSetting_china.Add(15, new HintSettingBase()
         {
             hintTitle = "鹿头挂饰上的铅笔",
             hintDetail = "仔细观察玫瑰的叶子，只有一片上面有一个红点。使用放大镜放大看看。",
             hintMoreDetail = "叶子的叶脉和鹿左侧的鹿角形状一样。从黑猫那里得到丝带，对着鹿的左侧鹿角使用。"
         });
-        hintSetting_overseas_lw.Add(16, new HintSettingBase()
+        hintSetting_china.Add(16, new HintSettingBase()
         {
             hintTitle = "门的谜题",
             hintDetail = "佛兰德斯的猫的笔记本里有一页空白，试着使用一下铅笔吧。",
@@ -313,6 +313,6 @@ public class HintSetting : MonoBehaviour {
         });
 
         // The overseas table is published only after it has been fully built.
-        hintSetting_Overseas = hintSetting_overseas_lw;
+        hintSetting_Overseas = hintSetting_china;
     }
 }
