@@ -74,21 +74,21 @@ public class AdController : MonoBehaviour
         string fullScreenSpotID = "YOUR_IMOBILE_FULLSCREEN_SPOT_ID";
         //デバッグここまで
 
-        IMobileSdkAdsUnityPlugin.registerInline(cpID.ToString(), mediaID.ToString(), inlineSpotID.ToString());
+        IMobileSdkAdsUnityPlugin.registerInline(cpID, mediaID, inlineSpotID);
 
         // adViewIdにはIMobileSdkAdsUnityPlugin.show()の戻り値が入っている
-        IMobileSdkAdsUnityPlugin.start(inlineSpotID.ToString());
+        IMobileSdkAdsUnityPlugin.start(inlineSpotID);
         // The returned view id is kept statically so the static show and hide methods can act on
         // this banner.
-        adViewId = IMobileSdkAdsUnityPlugin.show(inlineSpotID.ToString(), IMobileSdkAdsUnityPlugin.AdType.IMOBILESDK_ADS_BANNER_TYPE_RECTANGLE, IMobileSdkAdsUnityPlugin.AdAlignPosition.IMOBILESDK_ADS_BANNER_ALIGN_POSITION_CENTER, IMobileSdkAdsUnityPlugin.AdValignPosition.IMOBILESDK_ADS_BANNER_VALIGN_POSITION_TOP, true);
+        adViewId = IMobileSdkAdsUnityPlugin.show(inlineSpotID, IMobileSdkAdsUnityPlugin.AdType.IMOBILESDK_ADS_BANNER_TYPE_RECTANGLE, IMobileSdkAdsUnityPlugin.AdAlignPosition.IMOBILESDK_ADS_BANNER_ALIGN_POSITION_CENTER, IMobileSdkAdsUnityPlugin.AdValignPosition.IMOBILESDK_ADS_BANNER_VALIGN_POSITION_TOP, true);
         // The banner is registered visible and hidden right away until it is asked for.
         HideCompanyBanner();
 
-        IMobileSdkAdsUnityPlugin.registerFullScreen(cpID.ToString(), mediaID.ToString(), fullScreenSpotID.ToString());
+        IMobileSdkAdsUnityPlugin.registerFullScreen(cpID, mediaID, fullScreenSpotID);
         // Callbacks from the ad SDK are sent to this object by its name, so the name must stay
         // unique in the scene.
         IMobileSdkAdsUnityPlugin.addObserver(this.gameObject.name);
-        IMobileSdkAdsUnityPlugin.start(fullScreenSpotID.ToString());
+        IMobileSdkAdsUnityPlugin.start(fullScreenSpotID);
     }
 
     public static void HideCompanyBanner()
@@ -107,7 +107,7 @@ public class AdController : MonoBehaviour
         string fullScreenSpotID = "YOUR_IMOBILE_FULLSCREEN_SPOT_ID";
         // Calls the ready handler directly with the full-screen spot, so the ad is shown without
         // waiting for the SDK's ready callback.
-        imobileSdkAdsSpotDidReady(fullScreenSpotID.ToString());
+        imobileSdkAdsSpotDidReady(fullScreenSpotID);
     }
 
     static void imobileSdkAdsSpotDidReady(string spotId)
@@ -115,9 +115,9 @@ public class AdController : MonoBehaviour
         //デバッグここから
         string fullScreenSpotID = "YOUR_IMOBILE_FULLSCREEN_SPOT_ID";
         //デバッグここまで
-        if (spotId == fullScreenSpotID.ToString())
+        if (spotId == fullScreenSpotID)
         {
-            IMobileSdkAdsUnityPlugin.show(fullScreenSpotID.ToString());
+            IMobileSdkAdsUnityPlugin.show(fullScreenSpotID);
         }
 
     }
